@@ -180,10 +180,10 @@ public class selectLVL : MonoBehaviour {
 }
 
 [System.Serializable]
-class LoadData{
+class SaveData{
 	public float[] savetimetaken;
 	public float savelvlTime;
 	public float savetotalTime;
 	public int savetotalScore;
-	public int lives;
+	public int savelives;
 }

@@ -2,6 +2,7 @@ using UnityEngine;
  
 [System.Serializable]
 public partial class rotation : MonoBehaviour {
+	public AudioSource source;
 
 	public rotation() {
 	}
