@@ -19,7 +19,9 @@ public class Tests {
 		if (dropSave) File.Delete (dir + "/lvlInfo.dat");
 		p.StandardInput.Write (lines);
 		p.StandardInput.Close ();
-		return started + p.StandardOutput.ReadToEnd ();
+		string output = started + p.StandardOutput.ReadToEnd ();
+		Directory.Delete (dir, true);
+		return output;
 	}
 
 	static string [] seen (string output, string pattern) {
