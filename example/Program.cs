@@ -69,7 +69,7 @@ void show () {
 		+ " lives: " + s.lives.text + " | alert: " + s.alert.text);
 	for (int w = 1; w <= 2; w++) {
 		var stars = Enumerable.Range (1, 9).Select (l => Enumerable.Range (1, 3)
-			.Count (s => GameObject.Find ("world" + w + "/lvl" + l + "/stars/str" + s).activeSelf));
+			.Count (s => GameObject.Find ("world" + w + "/lvl" + l + "/stars/str" + s) != null)); // Find sees active stars alone
 		Console.WriteLine ("world" + w + ": slideIN " + GameObject.Find ("world" + w).GetComponent<Animator> ().GetBool ("slideIN")
 			+ " stars " + string.Join (" ", stars));
 	}

@@ -23,10 +23,12 @@ namespace UnityEngine {
 		public Transform parent;
 		public Vector3 eulerAngles;
 		public void Rotate (Vector3 eulers) { eulerAngles = eulerAngles + eulers; }
+		// Finds a child by name, active or not.
+		public Transform Find (string name) { return GameObject.all.LastOrDefault (g => g.name == name && g.transform.parent == this)?.transform; }
 	}
 
 	public class GameObject : Object {
-		static List<GameObject> all = new List<GameObject> ();
+		internal static List<GameObject> all = new List<GameObject> ();
 		List<Component> components = new List<Component> ();
 		public string name;
 		public bool activeSelf = true;
@@ -47,11 +49,12 @@ namespace UnityEngine {
 		public T GetComponent<T> () { return components.OfType<T> ().FirstOrDefault (); }
 		public void SetActive (bool value) { activeSelf = value; }
 
-		// A name with '/' walks down through children; where names repeat, the newest object wins.
+		// Finds active objects only, as the engine does. A name with '/' walks down through children; where
+		// names repeat, the newest object wins.
 		public static GameObject Find (string name) {
 			GameObject found = null;
 			foreach (string step in name.Split ('/')) {
-				found = all.LastOrDefault (g => g.name == step && g.transform.parent == found?.transform);
+				found = all.LastOrDefault (g => g.name == step && g.activeSelf && g.transform.parent == found?.transform);
 				if (found == null) break;
 			}
 			return found;

@@ -30,7 +30,7 @@ public class selectLVL : MonoBehaviour {
 		}
 		if (PlayerPrefs.GetInt ("is_live") != 1 && File.Exists(Application.persistentDataPath + "/lvlInfo.dat")) {
 			BinaryFormatter bf = new BinaryFormatter ();
-			FileStream file = File.Open (Application.persistentDataPath + "/lvlInfo.dat", FileMode.Open);
+			using FileStream file = File.Open (Application.persistentDataPath + "/lvlInfo.dat", FileMode.Open);
 			SaveData save = (SaveData)bf.Deserialize (file);
 			file.Close ();
 
@@ -56,7 +56,7 @@ public class selectLVL : MonoBehaviour {
 		else if (PlayerPrefs.GetInt ("is_live") != 1) {
 			persistData.setLives (2);
 			lives.text = "2";
-			PlayerPrefs.SetInt ("lives", 20);
+			PlayerPrefs.SetInt ("lives", 2);
 		}
 
 
@@ -146,18 +146,18 @@ public class selectLVL : MonoBehaviour {
 					string str = "world" + j + "/lvl" + i;
 
 					if (k <= 60) { 
-						str1 = GameObject.Find (str+"/stars/str1");
+						str1 = GameObject.Find (str+"/stars").transform.Find ("str1").gameObject;
 						str1.SetActive (true);
 						starCount++; 
 		
 				}
 					if (k <= 40) {
-						str1 = GameObject.Find (str+"/stars/str2");
+						str1 = GameObject.Find (str+"/stars").transform.Find ("str2").gameObject;
 						str1.SetActive (true);
 						starCount++;
 				}
 					if (k <= 20) {
-						str1 = GameObject.Find (str+"/stars/str3");
+						str1 = GameObject.Find (str+"/stars").transform.Find ("str3").gameObject;
 						str1.SetActive (true);
 						starCount++;
 				}

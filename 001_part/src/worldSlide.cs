@@ -13,7 +13,7 @@ public class worldSlide : MonoBehaviour {
 
 		if (currentWorldPanel > 1) {
 			for (int i = currentWorldPanel; i > 1; i--) {
-				string world = "world" + currentWorldPanel;
+				string world = "world" + i;
 				GameObject worldBtns = GameObject.Find (world);
 				worldAnim = worldBtns.GetComponent<Animator> ();
 				if (worldAnim) {
