@@ -94,17 +94,17 @@ public class selectLVL : MonoBehaviour {
 	public void load_lvl_9(string lvlnum)
 	{
 
-		int worldCount = sceneData.getWorldPanel ();
-		int need = 15 * worldCount;
+		int worldPanelNo = sceneData.getWorldPanel ();
+		int need = 15 * worldPanelNo;
 
 		Debug.Log("LIMIT = " + need);
 
 		Debug.Log ("star Count = " + starCount);
 
 		if (starCount >= need) {
-			string str = "" + lvlnum [lvlnum.Length - worldCount];
-			if (worldCount > 1) {
-				str = "" + lvlnum [lvlnum.Length - worldCount] + "" + lvlnum [lvlnum.Length - 1];
+			string str = "" + lvlnum [lvlnum.Length - worldPanelNo];
+			if (worldPanelNo > 1) {
+				str = "" + lvlnum [lvlnum.Length - worldPanelNo] + "" + lvlnum [lvlnum.Length - 1];
 			}
 			int x = int.Parse (str);
 			sceneData.setStageNo (x);
@@ -127,8 +127,8 @@ public class selectLVL : MonoBehaviour {
 	public void loadNextWorld(){
 
 		int x =sceneData.getWorldPanel ();
-		string currWorld="world"+(x+1);
-		GameObject currWorldObj = GameObject.Find (currWorld);
+		string nextWorld="world"+(x+1);
+		GameObject nextWorldObj = GameObject.Find (nextWorld);
 	}
 	void lvlTimeCompute(float[] timeTaken){
 				int i=1;

@@ -68,8 +68,8 @@ public class worldSlide : MonoBehaviour {
 		world1Anim =worldBtns1.GetComponent<Animator>();
 
 		//Animator Prev world btn
-		string nextWorld="world"+(currentWorldPanel-1);
-		GameObject worldBtns2 = GameObject.Find (nextWorld);
+		string prevWorld="world"+(currentWorldPanel-1);
+		GameObject worldBtns2 = GameObject.Find (prevWorld);
 
 		if (world1Anim) {
 			Debug.Log (world1Anim.GetBool ("slideOUT"));
