@@ -136,7 +136,7 @@ public class selectLVL : MonoBehaviour {
 
 				for(int l=0;l<timeTaken.Length;l++) {
 					float T= timeTaken[l];
-					GameObject str1;
+					GameObject star;
 
 					float k = T/1000;
 					if (k == 0f) {
@@ -146,19 +146,19 @@ public class selectLVL : MonoBehaviour {
 					string str = "world" + j + "/lvl" + i;
 
 					if (k <= 60) { 
-						str1 = GameObject.Find (str+"/stars").transform.Find ("str1").gameObject;
-						str1.SetActive (true);
+						star = GameObject.Find (str+"/stars").transform.Find ("str1").gameObject;
+						star.SetActive (true);
 						starCount++; 
 		
 				}
 					if (k <= 40) {
-						str1 = GameObject.Find (str+"/stars").transform.Find ("str2").gameObject;
-						str1.SetActive (true);
+						star = GameObject.Find (str+"/stars").transform.Find ("str2").gameObject;
+						star.SetActive (true);
 						starCount++;
 				}
 					if (k <= 20) {
-						str1 = GameObject.Find (str+"/stars").transform.Find ("str3").gameObject;
-						str1.SetActive (true);
+						star = GameObject.Find (str+"/stars").transform.Find ("str3").gameObject;
+						star.SetActive (true);
 						starCount++;
 				}
 					if (j == 1 && i == 9) {
